@@ -40,10 +40,10 @@ public class AdminPanel : MonoBehaviour
         }
  
         _goPublicButton.onClick.AddListener(GoPublic);
+        _settings = _settingsContainer.GetComponentsInChildren<AdminPanelSetting>().ToList();
+
         // Starts locked until InitServerInteractor reads the networked visibility state.
         UpdateInteractableState(false);
-
-        _settings = _settingsContainer.GetComponentsInChildren<AdminPanelSetting>().ToList();
 
         Logger.Log($"{_logStart} room private: {isPrivate}");
     }

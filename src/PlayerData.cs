@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class PlayerData : MonoBehaviour
+{
+    public NetworkPlayer NetworkPlayer;
+    public Player Player;
+}
