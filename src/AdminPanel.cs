@@ -72,6 +72,7 @@ public class AdminPanel : MonoBehaviour
 
         if(_interactor != null){
             _interactor.AdminPanelServer.MadePublic.OnValueChanged -= OnMadePublicChanged;
+            _interactor.AdminPanelServer.JoinCodeChanged -= OnJoinCodeChanged;
         }
 
     }

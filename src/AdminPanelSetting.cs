@@ -18,6 +18,5 @@ public class AdminPanelSetting : MonoBehaviour
 
     public void Dispose()
     {
-        // Init takes nothing to release.
     }
 }
