@@ -97,7 +97,7 @@ public class AC : NetworkBehaviour
     /// Client to server stopwatch response, checked on server side
     /// </summary>
     [ServerRpc]
-    private void StopwatchResponseServerRpc(int s)
+    private void StopwatchResponseServerRpc(int seconds)
     {
         //Check if client's time is meet with the server's time + _maxDelay
         TimeSpan timeSpan = _stopwatch.Elapsed;
@@ -105,7 +105,7 @@ public class AC : NetworkBehaviour
         // Both sides truncate to whole seconds before comparing, so a server value of 62.9 s
         // against a client value of 66 gives 62 vs 66, a diff of 4, which is above _maxDelay and
         // gets logged.
-        double diffSec = Mathf.Abs((int)timeSpan.TotalSeconds - s);
+        double diffSec = Mathf.Abs((int)timeSpan.TotalSeconds - seconds);
         
         if(diffSec > _maxDelay)
         {
